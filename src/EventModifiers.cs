@@ -1,0 +1,20 @@
+using System;
+
+namespace V
+{
+    /// <summary>
+    /// Each modifier is its own bit, so values combine with bitwise OR.
+    /// </summary>
+    [Flags]
+    public enum EventModifiers
+    {
+        None = 0,
+        Shift = 1,
+        Control = 2,
+        Alt = 4,
+        Command = 8,
+        Numeric = 16,
+        CapsLock = 32,
+        FunctionKey = 64
+    }
+}
