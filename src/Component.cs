@@ -16,6 +16,7 @@ namespace V {
         public Component(GameObject gameObject) {
             this._enabled = true;
             this._gameObject = gameObject;
+            gameObject?.components.Add(this);
         }
 
         /// <summary>
@@ -24,6 +25,11 @@ namespace V {
         /// </summary>
         public Component(GameObject gameObject, Component original) {
             this._gameObject = gameObject;
+            gameObject?.components.Add(this);
+            CopyFields(original);
+        }
+
+        internal void CopyFields(Component original) {
             var fields = this.GetType().GetFields();
             foreach (var field in fields) {
                 // Copies by plain assignment, so reference fields end up shared between the copy
