@@ -38,10 +38,11 @@ namespace V
         }
         /// <summary>
         /// The property dictionary is copied so edits on the copy don't affect the source; the
-        /// stored values themselves are shared, and the render queue stays at 2000.
+        /// stored values themselves are shared, and the render queue is kept.
         /// </summary>
         public Material(Material material)
         {
+            this._renderQueue = material._renderQueue;
             this.shader = material.shader;
             this.mainTexture = material.mainTexture;
             this.color = material.color;

@@ -121,16 +121,15 @@ namespace V
             get
             {
                 Vector3 angles = Vector3.zero;
-                float sqw = quat.W * quat.W;
+                float sqx = quat.X * quat.X;
                 float sqy = quat.Y * quat.Y;
                 float sqz = quat.Z * quat.Z;
-                // The quaternion X component is treated as the scalar part here, which differs
-                // from the W-scalar layout used by the setter.
-                angles.x = Mathf.Atan2(2f * quat.X * quat.W + 2f * quat.Y * quat.Z, 1 - 2f * (sqz + sqw));
+                // W is the scalar part, and the angles undo the setter's yaw (y), pitch (x), roll (z).
                 // Asin is undefined outside [-1, 1]; rounding on non-unit quaternions can push the
                 // argument past that and yield NaN.
-                angles.y = Mathf.Asin(2f * (quat.X * quat.Z - quat.W * quat.Y));
-                angles.z = Mathf.Atan2(2f * quat.X * quat.Y + 2f * quat.Z * quat.W, 1 - 2f * (sqy + sqz));
+                angles.x = Mathf.Asin(2f * (quat.W * quat.X - quat.Y * quat.Z));
+                angles.y = Mathf.Atan2(2f * (quat.W * quat.Y + quat.X * quat.Z), 1 - 2f * (sqx + sqy));
+                angles.z = Mathf.Atan2(2f * (quat.W * quat.Z + quat.X * quat.Y), 1 - 2f * (sqx + sqz));
                 // 57.29578 is 180/pi, so pi/2 radians comes out as 90 degrees.
                 return angles * 57.29578f; // Rad2Deg
             }

@@ -21,8 +21,9 @@ namespace V
         /// </summary>
         public static void Start()
         {
-            // Reset frame count and start stopwatch.
+            // Reset frame count and the last frame's time, and start stopwatch.
             frameCount = 0;
+            lastTime = 0;
             watch.Reset();
             watch.Start();
         }

@@ -207,14 +207,13 @@ namespace V {
         }
 
         public Vector3 TransformPoint(Vector3 point) {
-            // Uses world rotation and position but not scale, so on a scaled transform this
-            // differs from the world position found through the parent matrix.
-            return rotation * point + position;
+            // Scale, then rotation, then position, as the world position of a child is found.
+            return rotation * Vector3.Scale(lossyScale, point) + position;
         }
 
         public Vector3 InverseTransformPoint(Vector3 point) {
-            // Divides by local scale, not world scale; a zero component gives an infinite result.
-            return Vector3.Scale(new Vector3(1f / localScale.x, 1f / localScale.y, 1f / localScale.z), Quaternion.Inverse(rotation) * (point - position));
+            // Divides by world scale; a zero component gives an infinite result.
+            return Vector3.Scale(new Vector3(1f / lossyScale.x, 1f / lossyScale.y, 1f / lossyScale.z), Quaternion.Inverse(rotation) * (point - position));
         }
 
         public void SetParent(Transform parent) {
@@ -250,8 +249,9 @@ namespace V {
                         position = oldPosition;
                     } else {
                         // The local values stay as they are, so the world pose moves with the new
-                        // parent.
+                        // parent and every cached world value is dropped.
                         _parent = parent;
+                        Invalidate();
                     }
                     _parent.children.Add(this);
                 }
@@ -274,9 +274,7 @@ namespace V {
                 _parent.children.Remove(this);
                 _parent = null;
             }
-            // This transform's own caches stay as they were; with setPosition they already hold
-            // the world values now stored locally.
-            InvalidateChildren();
+            Invalidate();
         }
 
         /// <summary>
