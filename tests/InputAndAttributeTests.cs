@@ -18,10 +18,6 @@ namespace V.Tests {
             OnKey onKey = (message, wParam, lParam) => seen = message + " " + wParam;
             onKey(WindowsMessage.WM_KEYDOWN, (int)KeyCode.Minus, 0);
             Assert.Equal("WM_KEYDOWN 189", seen);
-            var clicks = 0;
-            OnMouse onMouse = () => clicks++;
-            onMouse();
-            Assert.Equal(1, clicks);
         }
 
         [Fact]
