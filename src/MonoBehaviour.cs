@@ -20,12 +20,12 @@ namespace V {
         }
 
         public void MasterUpdate() {
-            // Finished routines are collected and removed after the loop, since removing while a
-            // foreach runs over the list throws.
+            // The loop walks a snapshot, since a routine may start or stop routines during its
+            // step; one stopped meanwhile is skipped. Finished routines are removed after the loop.
             List<IEnumerator> toRmv = new List<IEnumerator>();
-            foreach(var c in coroutines) {
+            foreach(var c in coroutines.ToArray()) {
                 // A yielded value is ignored, so every yield just waits one MasterUpdate call.
-                if (!c.MoveNext()) {
+                if (coroutines.Contains(c) && !c.MoveNext()) {
                     toRmv.Add(c);
                 }
             }

@@ -82,9 +82,13 @@ namespace V
 
         public static T Instantiate<T>(T original) where T : Object
         {
-            // Needs a public parameterless constructor on the runtime type and copies no state,
-            // not even the name.
-            return Activator.CreateInstance(original.GetType()) as T;
+            // A component is copied with its game object; any other type through its copying
+            // constructor.
+            if (original is Component component)
+            {
+                return new GameObject(component.gameObject).GetComponent(original.GetType()) as T;
+            }
+            return Activator.CreateInstance(original.GetType(), original) as T;
         }
 
         public static Object FindObjectOfType(Type type)

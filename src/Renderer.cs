@@ -64,9 +64,8 @@ namespace V {
         /// </summary>
         public static void UpdateSort() {
             if (sortingDirty) {
-                // A renderer without a shared material compares equal to every other, so its place
-                // in the order is not fixed.
-                VEngineCommon.renderers.Sort((a, b) => (a._sharedMaterial != null ? (b._sharedMaterial != null ? a._sharedMaterial._renderQueue - b._sharedMaterial.renderQueue : 0) : 0));
+                // A renderer without a shared material counts as queue 0, so it comes first.
+                VEngineCommon.renderers.Sort((a, b) => (a._sharedMaterial != null ? a._sharedMaterial._renderQueue : 0) - (b._sharedMaterial != null ? b._sharedMaterial.renderQueue : 0));
             }
             // Cleared even when no sort ran, so repeat calls cost nothing until a material
             // changes.

@@ -20,6 +20,12 @@ namespace V.Tests {
                 yield return null;
                 log.Add(label + "2");
             }
+
+            public IEnumerator Switch(IEnumerator other) {
+                StopCoroutine(other);
+                StartCoroutine(Steps("d"));
+                yield return null;
+            }
         }
 
         [Fact]
@@ -36,8 +42,14 @@ namespace V.Tests {
             recorder.StartCoroutine(recorder.Steps("c"));
             recorder.StopAllCoroutines();
             recorder.MasterUpdate();
+            var e = recorder.Steps("e");
+            recorder.StartCoroutine(recorder.Switch(e));
+            recorder.StartCoroutine(e);
+            recorder.MasterUpdate();
+            recorder.MasterUpdate();
+            recorder.MasterUpdate();
 
-            Assert.Equal(new[] { "a1", "b1", "update", "a2", "update", "update", "update" }, recorder.log);
+            Assert.Equal(new[] { "a1", "b1", "update", "a2", "update", "update", "update", "update", "d1", "update", "d2", "update" }, recorder.log);
         }
 
         [Fact]

@@ -34,6 +34,7 @@ namespace V.Tests {
             var early = new Material(shader);
             early.renderQueue = 1900;
             var first = new MeshRenderer(new GameObject("first"));
+            var bare = new MeshRenderer(new GameObject("bare"));
             var second = new MeshRenderer(new GameObject("second"));
             first.sharedMaterial = late;
             second.sharedMaterial = early;
@@ -46,9 +47,8 @@ namespace V.Tests {
             Assert.Same(shader, own.shader);
             Assert.Equal(2900, own.renderQueue);
 
-            // Renderers without a material have no fixed place in the order.
-            VEngineCommon.renderers.RemoveAll(r => r.sharedMaterial == null);
             Renderer.UpdateSort();
+            Assert.True(VEngineCommon.renderers.IndexOf(bare) < VEngineCommon.renderers.IndexOf(second));
             Assert.True(VEngineCommon.renderers.IndexOf(second) < VEngineCommon.renderers.IndexOf(first));
             Assert.False(Renderer.sortingDirty);
         }

@@ -81,6 +81,14 @@ namespace V.Tests {
             Assert.Null(Object.FindObjectOfType(typeof(Random)));
             Assert.Equal("probed", Object.Instantiate((Object)probe.gameObject).name);
             Assert.NotSame(probe.gameObject, Assert.IsType<GameObject>(Object.Instantiate(probe.gameObject)));
+            probe.enables = 3;
+            var copied = Object.Instantiate(probe);
+            Assert.NotSame(probe, copied);
+            Assert.Equal("probed", copied.name);
+            Assert.Equal(3, copied.enables);
+            var material = new Material((Shader)null);
+            material.renderQueue = 2500;
+            Assert.Equal(2500, Object.Instantiate(material).renderQueue);
         }
 
         [Fact]
