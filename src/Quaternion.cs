@@ -236,7 +236,7 @@ namespace V
         {
             return new Quaternion()
             {
-                quat = (lhs.quat * rhs.quat)
+                quat = lhs.quat * rhs.quat
             };
         }
 

@@ -50,7 +50,7 @@ namespace V {
             set {
                 // Keeps the private copy only when the same instance is assigned again; any other
                 // value drops it so the next material read clones the new one.
-                if ((object)_material != (object)value) {
+                if (_material != value) {
                     _material = null;
                 }
                 _sharedMaterial = value;

@@ -79,7 +79,7 @@ namespace V {
                 if (parent != null) {
                     // Maps the world point back through the parent's inverse transform, so the
                     // world position read next is the value given.
-                    _localPosition = (Matrix4x4.TRS(parent.position, parent.rotation, parent.lossyScale).inverse).MultiplyPoint3x4(value);
+                    _localPosition = Matrix4x4.TRS(parent.position, parent.rotation, parent.lossyScale).inverse.MultiplyPoint3x4(value);
                 } else {
                     _localPosition = value;
                 }
@@ -223,12 +223,12 @@ namespace V {
         public void SetParent(Transform parent, bool setPosition) {
             // Making a transform its own parent is ignored; deeper cycles through descendants are
             // not checked.
-            if ((object)parent == (object)this) {
+            if (parent == this) {
                 return;
             }
             // Setting the current parent again does nothing, so the children list never holds a
             // duplicate.
-            if ((object)parent != (object)_parent) {
+            if (parent != _parent) {
                 if (parent == null) {
                     UnParent(setPosition);
                 } else {
@@ -244,7 +244,7 @@ namespace V {
                         _parent = parent;
                         // Scale goes first since the position setter inverts a matrix built from
                         // the parent's scale; rotation is set before position the same way.
-                        localScale = (Matrix4x4.Scale(parent.lossyScale).inverse).MultiplyPoint3x4(oldScale);
+                        localScale = Matrix4x4.Scale(parent.lossyScale).inverse.MultiplyPoint3x4(oldScale);
                         rotation = oldRotation;
                         position = oldPosition;
                     } else {
