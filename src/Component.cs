@@ -54,8 +54,7 @@ namespace V {
 
         public T GetComponentInChildren<T>() where T : Component {
             // Inactive objects are skipped by default.
-            bool includeInactive = false;
-            return GetComponentInChildren<T>(includeInactive);
+            return GetComponentInChildren<T>(false);
         }
 
         public T GetComponentInChildren<T>(bool includeInactive) where T : Component {
@@ -87,8 +86,7 @@ namespace V {
         }
 
         public Component[] GetComponentsInChildren(System.Type t) {
-            bool includeInactive = false;
-            return GetComponentsInChildren(t, includeInactive);
+            return GetComponentsInChildren(t, false);
         }
 
         public Component[] GetComponentsInChildren(System.Type t, bool includeInactive) {

@@ -22,15 +22,15 @@ namespace V {
         public void MasterUpdate() {
             // The loop walks a snapshot, since a routine may start or stop routines during its
             // step; one stopped meanwhile is skipped. Finished routines are removed after the loop.
-            List<IEnumerator> toRmv = new List<IEnumerator>();
+            List<IEnumerator> toRemove = new List<IEnumerator>();
             foreach(var c in coroutines.ToArray()) {
                 // A yielded value is ignored, so every yield just waits one MasterUpdate call.
                 if (coroutines.Contains(c) && !c.MoveNext()) {
-                    toRmv.Add(c);
+                    toRemove.Add(c);
                 }
             }
 
-            foreach(var r in toRmv) {
+            foreach(var r in toRemove) {
                 coroutines.Remove(r);
             }
 
