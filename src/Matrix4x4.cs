@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 namespace V
 {
     //
@@ -116,7 +114,7 @@ namespace V
         //
         // Returns:
         //     ///
-        //     The resulting trnasformation matrix.
+        //     The resulting transformation matrix.
         //     ///
         public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
         {

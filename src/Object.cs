@@ -66,7 +66,7 @@ namespace V
         }
 
         // Make a new gameObject and copy all info
-        // Copy all sub gameObject and link to new gameObejct with parent
+        // Copy all sub gameObject and link to new gameObject with parent
         public static GameObject Instantiate(GameObject source, GameObject parentObject)
         {
             // The copy is parented first, then each child is copied recursively under it, so the
